@@ -600,6 +600,8 @@ public class mainmenu : MonoBehaviour {
     /// </summary>
     public void levelselection(int levelcar) {
         currentlevelcar = levelcar;
+        // active.cs paints with indexcar, which Start resets on a return from a level.
+        indexcar = currentCar;
 
         GetComponent<AudioSource>().PlayOneShot(Buttonaudiclip, 1f);
         LoadingScreenPanel.SetActive(true);
@@ -619,6 +621,7 @@ public class mainmenu : MonoBehaviour {
     /// </summary>
     public void levelselectionjeep(int leveljeep) {
         currentleveljeep = leveljeep;
+        indexjeep = currentCar;
 
         GetComponent<AudioSource>().PlayOneShot(Buttonaudiclip, 1f);
         LoadingScreenPanel.SetActive(true);
