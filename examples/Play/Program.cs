@@ -55,7 +55,7 @@ public static class Host
                     Tap(words[1], words.ElementAtOrDefault(2));
                     break;
                 case "on":
-                    Named(words[1])?.SetActive(true);
+                    Named(string.Join(" ", words.Skip(1)))?.SetActive(true);
                     break;
                 case "key":
                     Input.Press(Enum.Parse<KeyCode>(words[1]));
@@ -72,7 +72,7 @@ public static class Host
                     Contact(words[0] == "trigger", words[1], words[2]);
                     break;
                 case "show":
-                    if (Named(words[1]) is GameObject shown)
+                    if (Named(string.Join(" ", words.Skip(1))) is GameObject shown)
                     {
                         Show(shown, "");
                     }
