@@ -75,11 +75,11 @@ public class MenuTests
         Game.Do("tap Buttons play");
         Assert.True(menu.ModeSelectionPanel.activeSelf && menu.MainCamera.activeSelf);
         Assert.False(menu.mainPanel.activeSelf);
-        foreach (var (button, panel, showcase, mode) in new[]
+        foreach (var (button, choose, panel, levels, showcase, mode) in new[]
         {
-            ("CarMode", menu.CarSelectionPanel, menu.cars1, 1),
-            ("JeepMode", menu.JeepSelectionPanel, menu.jeeps1, 2),
-            ("BoatMode", menu.BoatSelectionPanel, menu.boats1, 3),
+            ("CarMode", "Carselection", menu.CarSelectionPanel, menu.CarsLevelSelectionPanel, menu.cars1, 1),
+            ("JeepMode", "Jeepselection", menu.JeepSelectionPanel, menu.JeepLevelSelectionPanel, menu.jeeps1, 2),
+            ("BoatMode", "Boatselection", menu.BoatSelectionPanel, menu.BoatLevelSelectionPanel, menu.boats1, 3),
         })
         {
             Game.Do("tap Buttons " + button);
@@ -89,6 +89,9 @@ public class MenuTests
             Game.Do("tap Buttons back");
             Assert.False(panel.activeSelf || showcase.activeSelf);
             Assert.True(menu.ModeSelectionPanel.activeSelf);
+            Game.Do("tap Buttons " + button, "tap " + choose, "tap Buttons back");
+            Assert.False(levels.activeSelf || showcase.activeSelf);
+            Assert.True(menu.ModeSelectionPanel.activeSelf);
         }
         Game.Do("tap modeselection 2");
         Assert.Equal(2, mainmenu.currentmode);
@@ -96,6 +99,9 @@ public class MenuTests
         Game.Do("tap Buttons back");
         Assert.True(menu.mainPanel.activeSelf && menu.carCam.activeSelf);
         Assert.False(menu.MainCamera.activeSelf);
+        Game.Do("on settingPanel", "off mainPanel", "tap Buttons back");
+        Assert.True(menu.mainPanel.activeSelf);
+        Assert.False(menu.settingPanel.activeSelf);
         Game.Do("tap Buttons back");
         Assert.True(menu.quitPanel.activeSelf);
         Game.Do("tap Buttons quitNo");

@@ -55,7 +55,8 @@ public static class Host
                     Tap(words[1], words.ElementAtOrDefault(2));
                     break;
                 case "on":
-                    Named(string.Join(" ", words.Skip(1)))?.SetActive(true);
+                case "off":
+                    Named(string.Join(" ", words.Skip(1)))?.SetActive(words[0] == "on");
                     break;
                 case "key":
                     Input.Press(Enum.Parse<KeyCode>(words[1]));
@@ -83,7 +84,7 @@ public static class Host
         }
         catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
         {
-            Console.WriteLine("commands: tap METHOD [ARG], on NAME, key Escape, wait SECONDS, trigger A B, collide A B, show NAME");
+            Console.WriteLine("commands: tap METHOD [ARG], on NAME, off NAME, key Escape, wait SECONDS, trigger A B, collide A B, show NAME");
         }
         SceneManager.LoadPending();
         Console.Out.Flush();
