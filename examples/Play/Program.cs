@@ -19,6 +19,7 @@ public static class Host
     {
         Console.SetOut(new Log(Console.Out));
         Start();
+        Console.Out.Flush();
         string line;
         while (!Application.quitting && (line = Console.ReadLine()) != null)
         {
@@ -82,7 +83,7 @@ public static class Host
                     throw new FormatException();
             }
         }
-        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is InvalidCastException)
         {
             Console.WriteLine("commands: tap METHOD [ARG], on NAME, off NAME, key Escape, wait SECONDS, trigger A B, collide A B, show NAME");
         }
