@@ -13,7 +13,7 @@ using UnityEngine.UI;
 public static class Host
 {
     /// <summary>The frame step in seconds, a power of two so that waits add up exactly.</summary>
-    public const float Step = 1f / 32;
+    const float Step = 1f / 32;
 
     public static void Main()
     {
