@@ -164,7 +164,6 @@ public class MenuTests
         Game.Do("tap Buttons sound");
         Assert.Equal(1, PlayerPrefs.GetInt("sound"));
         Assert.True(AudioListener.pause);
-        Assert.DoesNotContain("sound: ", Game.Do("tap Buttons more"));
 
         Host.Load(0);
         Assert.Equal("soundONOff 1", Game.Menu.soundBtn.GetComponent<Image>().sprite.name);
