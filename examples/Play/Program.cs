@@ -150,8 +150,7 @@ public static class Host
     }
 
     static GameObject Active(string tagOrName) =>
-        SceneManager.objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tagOrName)
-        ?? SceneManager.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == tagOrName);
+        GameObject.FindGameObjectWithTag(tagOrName) ?? SceneManager.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == tagOrName);
 
     /// <summary>Prints the object and its children as a player would see them.</summary>
     static void Show(GameObject o, string indent)
