@@ -353,9 +353,8 @@ public class gameManager : MonoBehaviour {
         }
 
         // The rate panel appears after zero-based level 2 or 5. Clicking Later or Yes on it then
-        // opens the complete panel. This test checks all three level counters, whatever the
-        // current mode is.
-        if (mainmenu.currentlevelcar - 1 == 2 || mainmenu.currentlevelcar - 1 == 5 || mainmenu.currentleveljeep - 1 == 2 || mainmenu.currentleveljeep - 1 == 5 || mainmenu.currentlevelboat - 1 == 2 || mainmenu.currentlevelboat - 1 == 5)
+        // opens the complete panel. Only the current mode's level counter is checked.
+        if ((mainmenu.currentmode == 1 && (mainmenu.currentlevelcar - 1 == 2 || mainmenu.currentlevelcar - 1 == 5)) || (mainmenu.currentmode == 2 && (mainmenu.currentleveljeep - 1 == 2 || mainmenu.currentleveljeep - 1 == 5)) || (mainmenu.currentmode == 3 && (mainmenu.currentlevelboat - 1 == 2 || mainmenu.currentlevelboat - 1 == 5)))
         {
             rateUsPanel.SetActive(true);
             GamePlayPannel.SetActive(false);
@@ -387,7 +386,7 @@ public class gameManager : MonoBehaviour {
 
         // Ads depend on the level: zero-based index 3 and up gets one mix, index 1 gets another,
         // and indexes 0 and 2 get none. The "removeads" flag skips all of them.
-        if (mainmenu.currentlevelcar - 1 >= 3 || mainmenu.currentleveljeep - 1 >= 3 || mainmenu.currentlevelboat - 1 >= 3)
+        if ((mainmenu.currentmode == 1 && mainmenu.currentlevelcar - 1 >= 3) || (mainmenu.currentmode == 2 && mainmenu.currentleveljeep - 1 >= 3) || (mainmenu.currentmode == 3 && mainmenu.currentlevelboat - 1 >= 3))
         {
             if (PlayerPrefs.GetInt("removeads") == 0)
             {
@@ -396,7 +395,7 @@ public class gameManager : MonoBehaviour {
                 AdsManager.Instance.ShowUnityAdmobStartapp();
             }
         }
-        else if (mainmenu.currentlevelcar - 1 == 1 || mainmenu.currentleveljeep - 1 == 1 || mainmenu.currentlevelboat - 1 == 1)
+        else if ((mainmenu.currentmode == 1 && mainmenu.currentlevelcar - 1 == 1) || (mainmenu.currentmode == 2 && mainmenu.currentleveljeep - 1 == 1) || (mainmenu.currentmode == 3 && mainmenu.currentlevelboat - 1 == 1))
         {
             if (PlayerPrefs.GetInt("removeads") == 0)
             {
@@ -434,7 +433,7 @@ public class gameManager : MonoBehaviour {
         GameObject.FindGameObjectWithTag("cars").GetComponent<RCCCarControllerV2>().engineClipOff = null;
         FailPannel.SetActive(true);
         GamePlayPannel.SetActive(false);
-        if (mainmenu.currentlevelcar - 1 >= 3 || mainmenu.currentleveljeep - 1 >= 3 || mainmenu.currentlevelboat - 1 >= 3)
+        if ((mainmenu.currentmode == 1 && mainmenu.currentlevelcar - 1 >= 3) || (mainmenu.currentmode == 2 && mainmenu.currentleveljeep - 1 >= 3) || (mainmenu.currentmode == 3 && mainmenu.currentlevelboat - 1 >= 3))
         {
             if (PlayerPrefs.GetInt("removeads") == 0)
             {
@@ -443,7 +442,7 @@ public class gameManager : MonoBehaviour {
                 AdsManager.Instance.ShowHeyzappAmobStartapp();
             }
         }
-        else if (mainmenu.currentlevelcar - 1 == 1 || mainmenu.currentleveljeep - 1 == 1 || mainmenu.currentlevelboat - 1 == 1)
+        else if ((mainmenu.currentmode == 1 && mainmenu.currentlevelcar - 1 == 1) || (mainmenu.currentmode == 2 && mainmenu.currentleveljeep - 1 == 1) || (mainmenu.currentmode == 3 && mainmenu.currentlevelboat - 1 == 1))
         {
             if (PlayerPrefs.GetInt("removeads") == 0)
             {

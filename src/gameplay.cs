@@ -508,7 +508,7 @@ public class gameplay : MonoBehaviour {
 	{
 		// Checks that the completion panel is not showing, so a hit after the level is over does
 		// not also open the fail panel.
-		if (col.gameObject.tag == "Enemy" && !gameManager.instance.completePannel.activeSelf) { // if the enemy collided the player car then game failed
+		if (col.gameObject.tag == "Enemy" && gameObject.tag == "cars" && !gameManager.instance.completePannel.activeSelf) { // if the enemy collided the player car then game failed
 			print ("You collided with the enemy");
 			// Stops the car before the fail panel so it does not keep moving behind it.
 			GetComponent<RCCCarControllerV2> ().speed = 0f;
@@ -518,7 +518,7 @@ public class gameplay : MonoBehaviour {
 
 		}
 
-        if (col.gameObject.tag == "Building" && !gameManager.instance.completePannel.activeSelf)
+        if (col.gameObject.tag == "Building" && gameObject.tag == "cars" && !gameManager.instance.completePannel.activeSelf)
         {
 
             buildingcollission++;

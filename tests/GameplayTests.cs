@@ -166,6 +166,10 @@ public class GameplayTests
         Game.Do("collide cars Enemy");
         Assert.True(game.FailPannel.activeSelf);
         Assert.Equal(0, Time.timeScale);
+
+        game = Game.Play(1, 7);
+        Game.Do("tap RAceQuitButton", "wait 3", "collide racer Building", "collide racer Building", "collide racer Enemy", "collide cars Building");
+        Assert.False(game.FailPannel.activeSelf);
     }
 
     [Fact]
