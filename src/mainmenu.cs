@@ -129,9 +129,8 @@ public class mainmenu : MonoBehaviour {
         // Resets the time scale in case the scene that loaded this menu left the game paused or
         // slowed.
         Time.timeScale = 1;
-        // -1 is the value of SleepTimeout.NeverSleep, so the screen stays on while the menu is
-        // open.
-        Screen.sleepTimeout = -1;
+        // The screen stays on while the menu is open.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // This is a return from gameplay. Show the level list of the mode that was played, with
         // the menu camera on and the three showcase cameras off. Update turns the showcase cameras
@@ -232,7 +231,7 @@ public class mainmenu : MonoBehaviour {
         TotalCoins.text = PlayerPrefs.GetInt("coins", 0).ToString();
 
         // A missing "sound" key reads as 0, so a fresh install starts with sound on.
-        isSound = PlayerPrefs.GetInt("sound", 0) == 0 ? true : false;
+        isSound = PlayerPrefs.GetInt("sound", 0) == 0;
         if (isSound) {
             soundBtn.GetComponent<Image>().sprite = soundONOff[0];
         } else {
