@@ -200,7 +200,7 @@ public class gameManager : MonoBehaviour {
         // Splits the remaining seconds for display. For example, timer = 125.7 gives minutes 2 and
         // seconds 5, shown as "02:05".
         int seconds = Mathf.FloorToInt(timer - minutes * 60);
-        timeText.text = string.Empty + string.Format("{00:00}:{01:00}", minutes, seconds);
+        timeText.text = string.Format("{00:00}:{01:00}", minutes, seconds);
 
         //time cal over
 
